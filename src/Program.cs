@@ -1,0 +1,34 @@
+using System;
+
+namespace gbk2utf8
+{
+    internal class Program
+    {
+        private static void Main(string[] args)
+        {
+            // Exactly two paths are required: source, then target.
+            if (args.Length != 2)
+            {
+                throw new Exception("参数1：srcPath 要转换的文件路径 参数2：desPath 目标文件路径");
+            }
+            gbk2utf8(args[0].ToString(), args[1].ToString());
+        }
+        private static void gbk2utf8(string srcPath, string desPath)
+        {
+            string text = System.IO.File.ReadAllText(srcPath, GBKEndoding());
+            // This round trip through gb18030 and UTF-8 bytes gives back the same text read on
+            // line 21, so s equals text.
+            string s = Utf8Endoding().GetString(System.Text.Encoding.Convert(GBKEndoding(), Utf8Endoding(), GBKEndoding().GetBytes(text)));
+            // The "utf-8" encoding writes a byte order mark at the start of the target file.
+            System.IO.File.WriteAllText(desPath, s, Utf8Endoding());
+        }
+        private static System.Text.Encoding GBKEndoding()
+        {
+            return System.Text.Encoding.GetEncoding("gb18030");
+        }
+        private static System.Text.Encoding Utf8Endoding()
+        {
+            return System.Text.Encoding.GetEncoding("utf-8");
+        }
+    }
+}
