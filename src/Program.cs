@@ -24,6 +24,7 @@ namespace gbk2utf8
         }
         private static System.Text.Encoding GBKEndoding()
         {
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             return System.Text.Encoding.GetEncoding("gb18030");
         }
         private static System.Text.Encoding Utf8Endoding()
