@@ -15,19 +15,19 @@ namespace gbk2utf8
         }
         private static void gbk2utf8(string srcPath, string desPath)
         {
-            string text = System.IO.File.ReadAllText(srcPath, GBKEndoding());
+            string text = System.IO.File.ReadAllText(srcPath, GBKEncoding());
             // This round trip through gb18030 and UTF-8 bytes gives back the same text read on
             // line 21, so s equals text.
-            string s = Utf8Endoding().GetString(System.Text.Encoding.Convert(GBKEndoding(), Utf8Endoding(), GBKEndoding().GetBytes(text)));
+            string s = Utf8Encoding().GetString(System.Text.Encoding.Convert(GBKEncoding(), Utf8Encoding(), GBKEncoding().GetBytes(text)));
             // The "utf-8" encoding writes a byte order mark at the start of the target file.
-            System.IO.File.WriteAllText(desPath, s, Utf8Endoding());
+            System.IO.File.WriteAllText(desPath, s, Utf8Encoding());
         }
-        private static System.Text.Encoding GBKEndoding()
+        private static System.Text.Encoding GBKEncoding()
         {
             System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             return System.Text.Encoding.GetEncoding("gb18030");
         }
-        private static System.Text.Encoding Utf8Endoding()
+        private static System.Text.Encoding Utf8Encoding()
         {
             return System.Text.Encoding.GetEncoding("utf-8");
         }
