@@ -11,7 +11,7 @@ namespace gbk2utf8
             {
                 throw new Exception("参数1：srcPath 要转换的文件路径 参数2：desPath 目标文件路径");
             }
-            gbk2utf8(args[0].ToString(), args[1].ToString());
+            gbk2utf8(args[0], args[1]);
         }
         private static void gbk2utf8(string srcPath, string desPath)
         {
