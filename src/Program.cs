@@ -17,7 +17,7 @@ namespace gbk2utf8
         {
             string text = System.IO.File.ReadAllText(srcPath, GBKEncoding());
             // This round trip through gb18030 and UTF-8 bytes gives back the same text read on
-            // line 21, so s equals text.
+            // line 18, so s equals text.
             string s = Utf8Encoding().GetString(System.Text.Encoding.Convert(GBKEncoding(), Utf8Encoding(), GBKEncoding().GetBytes(text)));
             // The "utf-8" encoding writes a byte order mark at the start of the target file.
             System.IO.File.WriteAllText(desPath, s, Utf8Encoding());
